@@ -70,6 +70,8 @@ public class GameMain : MonoBehaviour
         mainUI.GetChild("n227").onClick.Add(返回菜单);
         mainUI.GetChild("n230").onClick.Add(广告读秒);
         mainUI.GetChild("n49").text = sj.gongSiMing + "公司";
+        获取公司名 = mainUI.GetChild("n237").asTextInput;
+        mainUI.GetChild("n238").onClick.Add(公司名确定点击事件);
         mainUI.GetChild("n114").asList.GetChildAt(0).asCom.GetChild("n2").onClick.Add(买入民宅房);
         mainUI.GetChild("n114").asList.GetChildAt(1).asCom.GetChild("n2").onClick.Add(买入学区房);
         mainUI.GetChild("n114").asList.GetChildAt(2).asCom.GetChild("n2").onClick.Add(买入复式房);
@@ -131,6 +133,38 @@ public class GameMain : MonoBehaviour
         if (sj.duMiao <= 0) {
             Example.Ex.ShowExpressRewardAd();
         }
+    }
+    /// <summary>
+    /// Called by the ad SDK once a shown rewarded ad has been watched. jieMian names the button
+    /// that asked for it: 0 增加金币, 1 增加两年 and 2 广告复活.
+    /// </summary>
+    public void 广告奖励() {
+        Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];//读取存档数据
+        string str = "";
+        switch (sj.jieMian) {
+            case 0:
+                sj.keYongZiJin += 100000;
+                sj.zongZiJin += 100000;
+                sj.duMiao = 60;
+                str = "获得100,000金币！";
+                break;
+            case 1:
+                sj.zuiZhongNian += 2;
+                sj.huoQuLiangNianCiShu -= 1;
+                sj.isLose = -1;
+                str = "年限增加两年！";
+                break;
+            case 2:
+                sj.fuHuoCiShu -= 1;
+                sj.keYongZiJin = 5000000;
+                sj.zongZiJin = 5000000;
+                sj.isLose = -1;
+                str = "复活成功，资金恢复5,000,000！";
+                break;
+        }
+        保存数据代码._instance.保存数据();
+        载入顶部文字数据();
+        提示框(str);
     }
     void 返回菜单() {
         SceneManager.LoadScene("菜单界面");
@@ -902,9 +936,9 @@ public class GameMain : MonoBehaviour
             sj.zongZiJin = sj.zongZiJin - jinE;
             sj.keYongZiJin = sj.keYongZiJin - jinE;
             sj.benYueYingLi = sj.benYueYingLi - jinE;
-            // These two writes always target slot 0, whatever cunDangNum is.
-            保存数据代码._instance.save.cunDang[0].zongZiJin = zongZiJin;
-            保存数据代码._instance.save.cunDang[0].keYongZiJin = keYongZiJin;
+            // These two writes set the slot in play to the label totals less the donation.
+            sj.zongZiJin = zongZiJin;
+            sj.keYongZiJin = keYongZiJin;
        
             int shengWang = (int)decimal.Parse(Regex.Replace(mainUI.GetChild("n99").text, @"[^\d,\d]", ""));
             int shengWang2= (int)decimal.Parse(Regex.Replace(gobj.parent.GetChild("n6").text, @"[^\d,\d]", ""));
@@ -916,7 +950,10 @@ public class GameMain : MonoBehaviour
         }
     }
     void 公司名确定点击事件() {
-
+        Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
+        sj.gongSiMing = 获取公司名.text;
+        mainUI.GetChild("n49").text = sj.gongSiMing + "公司";
+        保存数据代码._instance.保存数据();
     }
 
     void 知名度对话框确认事件() {
