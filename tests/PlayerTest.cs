@@ -68,33 +68,47 @@ public abstract class PlayerTest : IDisposable {
     }
 
     /// <summary>
-    /// Goes to friends' parties month after month until the party dialog n148 shows one of the
-    /// wanted texts, and returns it; every other offer and road event is turned down.
+    /// Waits out the party that is running. Returns the first wanted text that the party dialog
+    /// n148 shows, leaving the dialog open, or null once the party ends; every other offer and road
+    /// event is turned down and every message closed.
     /// </summary>
-    protected string PartyUntil(params string[] wanted) {
-        for (int month = 0; month < 60; month++) {
-            Play("click n181");
-            for (int frame = 0; frame < 1000 && !Shown("n144"); frame++) {
-                Play("wait 0.1");
-                if (Shown("n189")) {
-                    Play("click n187");
-                }
-                if (!Shown("n148")) {
-                    continue;
-                }
-                string dialog = Text("n146") + Text("n147");
-                foreach (string text in wanted) {
-                    if (dialog.Contains(text)) {
-                        return text;
-                    }
-                }
-                if (Text("n151") == "给钱") {
-                    Play("click n149", "click n149");
-                } else {
-                    Play("click n151");
+    protected string WaitParty(params string[] wanted) {
+        for (int frame = 0; frame < 1000 && !Shown("n144"); frame++) {
+            Play("wait 0.1");
+            if (Shown("n189")) {
+                Play("click n187");
+            }
+            if (!Shown("n148")) {
+                continue;
+            }
+            string dialog = Text("n146") + Text("n147");
+            foreach (string text in wanted) {
+                if (dialog.Contains(text)) {
+                    return text;
                 }
             }
-            Play("click n16");
+            if (Text("n151") == "给钱") {
+                Play("click n149", "click n149");
+            } else {
+                Play("click n151");
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Goes on with friends' parties, one a month, until WaitParty finds a wanted text.</summary>
+    protected string PartyUntil(params string[] wanted) {
+        for (int party = 0; party < 60; party++) {
+            if (!Shown("n140") || Shown("n144")) {
+                if (Slot.isPengYouJiuHuiShiJian) {
+                    Play("click n16");
+                }
+                Play("click n181");
+            }
+            string found = WaitParty(wanted);
+            if (found != null) {
+                return found;
+            }
         }
         Assert.Fail("the parties never showed " + string.Join(" or ", wanted));
         return null;
