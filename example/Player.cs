@@ -142,7 +142,8 @@ public class Player {
         return current;
     }
 
-    private static bool Shown(GObject obj) {
+    /// <summary>Whether the object is visible, with its group and every parent.</summary>
+    public static bool Shown(GObject obj) {
         return obj == null || (obj.visible && Shown(obj.group) && Shown(obj.parent));
     }
 

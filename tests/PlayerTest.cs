@@ -59,8 +59,7 @@ public abstract class PlayerTest : IDisposable {
     }
 
     protected bool Shown(string path) {
-        GObject obj = Get(path);
-        return obj.visible && (obj.group == null || obj.group.visible);
+        return Player.Shown(Get(path));
     }
 
     protected int Rows(string path) {
