@@ -237,6 +237,7 @@ public class GameTests : PlayerTest {
             slot.nvHaoYou.Add(Woman("李又蓝", 0));
             slot.nanHaoYou.Add(Man("王恺", 98));
         });
+        Assert.Contains("is hidden", player.Run("click n196/1/n6"));
         Play("click n120/1/0", "click n154");
         Assert.True(Shown("n199"));
         Play("click n196/0/n6", "click n196/1/n6", "click n196/2/n6", "click n196/3/n6");
