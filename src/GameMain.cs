@@ -1496,11 +1496,13 @@ public class GameMain : MonoBehaviour
     }
     private void 增加两年() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
+        sj.jieMian = 1;
         Example.Ex.ShowExpressRewardAd();
         关闭失败提示();
     }
     private void 复活() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
+        sj.jieMian = 2;
         Example.Ex.ShowExpressRewardAd();
         关闭失败提示2();
     }

@@ -340,6 +340,21 @@ public class GameTests : PlayerTest {
     }
 
     [Fact]
+    public void EachEndingAdPaysItsOwnReward() {
+        StartGame(slot => { slot.zongZiJin = 0; slot.keYongZiJin = 0; slot.nian = 2029; slot.yue = 12; });
+        Play("click n16");
+        Assert.True(Shown("n221") && Shown("n236"));
+        Play("click n234", "click n187");
+        Assert.Equal(5000000, Slot.keYongZiJin);
+        Assert.Equal(2, Slot.fuHuoCiShu);
+        Assert.Equal(2030, Slot.zuiZhongNian);
+        Play("click n219");
+        Assert.Equal(2032, Slot.zuiZhongNian);
+        Assert.Equal(2, Slot.huoQuLiangNianCiShu);
+        Assert.Equal(2, Slot.fuHuoCiShu);
+    }
+
+    [Fact]
     public void BackToTheMenu() {
         StartGame();
         Play("click n211");
