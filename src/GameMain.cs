@@ -1152,13 +1152,11 @@ public class GameMain : MonoBehaviour
         mainUI.GetChild("n144").visible = false;
     }
     /// <summary>
-    /// is商务酒会 is set before the checks, so it stays true even when the party is refused. That turns
-    /// off road events until a later step 6 clears it.
+    /// is商务酒会 is set only when the party starts. It turns off road events until step 6 clears it.
     /// </summary>
     void 商务酒会() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
         取消酒会事件();
-        is商务酒会 = true;
         if (sj.isShangWuJiuHuiShiJian) {
             mainUI.GetChild("n148").visible = false;
             mainUI.GetChild("n189").visible = true;
@@ -1183,6 +1181,7 @@ public class GameMain : MonoBehaviour
             }
             mainUI.GetChild("n141").text = "商务酒会";
             哪个酒会 = 1;
+            is商务酒会 = true;
             mainUI.GetChild("n140").visible = true;
             酒会事件滚动 = "司机开着[color=#00FF00]" + sj.zhiShengJiZaiJu + "(声望增加:" + 获得直升机声望() + ")[/color]载着您去了。\n\n";
             mainUI.GetChild("n139").text = 酒会事件滚动;

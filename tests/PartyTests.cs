@@ -60,6 +60,14 @@ public class PartyTests : PlayerTest {
     }
 
     [Fact]
+    public void ARefusedBusinessPartyLeavesRoadEventsOn() {
+        StartGame();
+        Random.InitState(1);
+        Play("click n182", "click n187", "click n181");
+        Assert.NotNull(WaitParty("乞丐:", "碰瓷者:"));
+    }
+
+    [Fact]
     public void BeggarTakesATypedAmountOrCanBeCancelled() {
         StartGame();
         PartyUntil("乞丐:");
