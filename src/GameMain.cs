@@ -1344,15 +1344,17 @@ public class GameMain : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike the business and yacht pools, this pool keeps the company in the list when it is
-    /// drawn. Accepting removes it in 确定投资, and declining adds it again through 不投资.
+    /// As with the business and yacht pools, the drawn company is taken out of the pool here.
+    /// Declining adds it again through 不投资.
     /// </summary>
     公司属性 获得朋友酒会公司() {
         if (投资.朋友酒会.Count <= 0) {
             return null;
         } else {
             int sui = UnityEngine.Random.Range(0, 投资.朋友酒会.Count);
-           return  投资.朋友酒会[sui];
+            var tmp1 = 投资.朋友酒会[sui];
+            投资.朋友酒会.RemoveAt(sui);
+            return tmp1;
         }
     }
     /// <summary>

@@ -155,6 +155,16 @@ public class PartyTests : PlayerTest {
     }
 
     [Fact]
+    public void ADeclinedPitchIsPutBackOnce() {
+        StartGame();
+        PartyUntil("需要投资");
+        公司属性 declined = (公司属性)Get("n151").data;
+        Play("click n151");
+        TouZi pools = (TouZi)typeof(GameMain).GetField("投资", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameMain._instance);
+        Assert.Single(pools.朋友酒会, declined);
+    }
+
+    [Fact]
     public void PitchesCanBeInvestedInDeclinedOrRefused() {
         StartGame();
         PartyUntil("需要投资");
