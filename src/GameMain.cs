@@ -920,15 +920,15 @@ public class GameMain : MonoBehaviour
 
     /// <summary>
     /// Reads the donation amount, the reputation and the funds back from the label text. The regex
-    /// keeps only digits and commas, so a label like "捐款金额:1,000,000" parses as 1000000. The saved
-    /// totals are the ones that count.
+    /// keeps only digits and commas (and the minus sign of the funds), so a label like
+    /// "捐款金额:1,000,000" parses as 1000000. The saved totals are the ones that count.
     /// </summary>
     void 捐款(EventContext context) {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
         GObject gobj = (GObject)context.sender;
         int jinE = (int)decimal.Parse(Regex.Replace(gobj.parent.GetChild("n5").text, @"[^\d,\d]", ""));
-        int zongZiJin = (int)decimal.Parse(Regex.Replace(mainUI.GetChild("n12").text, @"[^\d,\d]", ""));//总金币
-        int keYongZiJin = (int)decimal.Parse(Regex.Replace(mainUI.GetChild("n13").text, @"[^\d,\d]", ""));//可用资金
+        int zongZiJin = (int)decimal.Parse(Regex.Replace(mainUI.GetChild("n12").text, @"[^\d,\d-]", ""));//总金币
+        int keYongZiJin = (int)decimal.Parse(Regex.Replace(mainUI.GetChild("n13").text, @"[^\d,\d-]", ""));//可用资金
         if (keYongZiJin >= jinE) {
             keYongZiJin = keYongZiJin - jinE;
             zongZiJin = zongZiJin - jinE;

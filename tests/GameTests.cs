@@ -188,6 +188,14 @@ public class GameTests : PlayerTest {
         Play("click n116/0/n2");
         Assert.Equal(8, Rows("n116"));
         Assert.Equal(10000, Slot.keYongZiJin);
+        Play("click n211");
+        StartGame(slot => { slot.keYongZiJin = -600000; slot.zongZiJin = 2000000; });
+        for (int row = 0; row < 8; row++) {
+            Play("click n116/" + row + "/n2");
+        }
+        Assert.Equal(8, Rows("n116"));
+        Assert.Equal(-600000, Slot.keYongZiJin);
+        Assert.Equal(2000000, Slot.zongZiJin);
     }
 
     [Fact]
