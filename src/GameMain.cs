@@ -1217,6 +1217,7 @@ public class GameMain : MonoBehaviour
             }
             mainUI.GetChild("n141").text = "游艇酒会";
             哪个酒会 = 2;
+            骑着什么载具();
             mainUI.GetChild("n140").visible = true;
             酒会事件滚动 = "司机开着[color=#00FF00]" + sj.zaiJu + "(声望增加:" + 获得载具声望() + ")[/color]载着您去了。\n\n";
             mainUI.GetChild("n139").text = 酒会事件滚动;

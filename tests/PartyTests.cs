@@ -68,6 +68,17 @@ public class PartyTests : PlayerTest {
     }
 
     [Fact]
+    public void TheYachtPartyRidesTheCarOut() {
+        StartGame(slot => {
+            slot.shengWang = 100;
+            slot.ziChans.Add(new ZiChangLei { name = "游艇", num = 1, jiaGe = 2000000 });
+            slot.ziChans.Add(new ZiChangLei { name = "BBA", num = 1, jiaGe = 320000 });
+        });
+        Play("click n183");
+        Assert.StartsWith("司机开着[color=#00FF00]BBA(声望增加:1)", Text("n139"));
+    }
+
+    [Fact]
     public void BeggarTakesATypedAmountOrCanBeCancelled() {
         StartGame();
         PartyUntil("乞丐:");
