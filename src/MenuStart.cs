@@ -115,7 +115,7 @@ public class MenuStart : MonoBehaviour {
     private void 删除所有存档() {
         // Always removes index 0 until the list is empty, so removal never skips an item.
         while (mainUI.GetChild("n7").asList.numItems > 0) {
-            mainUI.GetChild("n7").asList.RemoveChildAt(0);
+            mainUI.GetChild("n7").asList.RemoveChildAt(0, true);
         }
     }
 

@@ -121,7 +121,8 @@ namespace FairyGUI {
             }
         }
 
-        public void RemoveChildAt(int index) {
+        // Nothing is drawn, so a disposed child has nothing of its own to free.
+        public void RemoveChildAt(int index, bool dispose = false) {
             RemoveChild(children[index]);
         }
 
