@@ -325,7 +325,7 @@ public class GameMain : MonoBehaviour
     /// </summary>
     void 一束鲜花事件() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
-        if (sj.keYongZiJin < 0) {
+        if (sj.keYongZiJin < 50000) {
             提示框("对不起，您的可用资金不足！");
             return;
         }
@@ -366,7 +366,7 @@ public class GameMain : MonoBehaviour
     }
     void 鸡蛋事件() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
-        if (sj.keYongZiJin < 0) {
+        if (sj.keYongZiJin < 10000) {
             提示框("对不起，您的可用资金不足！");
             return;
         }
@@ -406,7 +406,7 @@ public class GameMain : MonoBehaviour
     }
     void 狗屎事件() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
-        if (sj.keYongZiJin < 0) {
+        if (sj.keYongZiJin < 50000) {
             提示框("对不起，您的可用资金不足！");
             return;
         }
@@ -445,7 +445,7 @@ public class GameMain : MonoBehaviour
     }
     void 一支鲜花事件() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
-        if (sj.keYongZiJin < 0) {
+        if (sj.keYongZiJin < 10000) {
             提示框("对不起，您的可用资金不足！");
             return;
         }
@@ -1291,8 +1291,14 @@ public class GameMain : MonoBehaviour
         载入顶部文字数据();
         保存数据代码._instance.保存数据();
     }
+    /// <summary>
+    /// Closes a finished party. While a party runs its close button n144 is hidden, and the panel
+    /// stays, so the party buttons' n140 check keeps it from being restarted.
+    /// </summary>
     private void 取消酒会事件() {
-        mainUI.GetChild("n140").visible = false;
+        if (mainUI.GetChild("n144").visible) {
+            mainUI.GetChild("n140").visible = false;
+        }
     }
     人物属性 获取朋友酒会女朋友() {
         if (名字大全.朋友酒会女人名字.Count <= 0 ) {
@@ -1689,9 +1695,9 @@ public class GameMain : MonoBehaviour
         mainUI.GetChild("n115").asList.RemoveChild(gObject.parent);
     }
     /// <summary>
-    /// Buying needs 融资金额 &lt;= available funds. The purchase price and current price both start at
-    /// the amount raised. Total funds are not changed, only available funds and this month's
-    /// profit.
+    /// Buying needs 融资金额 &lt;= available funds; a refused company goes back to its pool as a
+    /// declined one does. The purchase price and current price both start at the amount raised.
+    /// Total funds are not changed, only available funds and this month's profit.
     /// </summary>
     void 确定投资(EventContext context) {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
@@ -1699,6 +1705,7 @@ public class GameMain : MonoBehaviour
         mainUI.GetChild("n148").visible = false;
         公司属性 eos = (公司属性)((GObject)context.sender).data;       
         if (eos.融资金额 > sj.keYongZiJin) {
+            不投资(context);
             提示框("可用金币不足！");
             return;
         }
@@ -1766,11 +1773,11 @@ public class GameMain : MonoBehaviour
     }
 
     /// <summary>
-    /// Resolves what happens at the party itself (step 3). The field 声望值 is set once to 110 and
-    /// nothing shown changes it, so this check uses that field and not the saved reputation.
+    /// Resolves what happens at the party itself (step 3). With a saved reputation of 15 or less
+    /// nothing happens.
     /// </summary>
     void 酒会事件处理() {
-        if (声望值 <= 15) {
+        if (保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum].shengWang <= 15) {
             Time.timeScale = 0;
             mainUI.GetChild("n148").visible = true;
             mainUI.GetChild("n146").visible = false;

@@ -123,7 +123,7 @@ public class PartyTests : PlayerTest {
 
     [Fact]
     public void ABeggarPaysBackUpToTwiceTheGift() {
-        StartGame();
+        StartGame(slot => slot.shengWang = 1000);
         int answered = 0;
         for (int i = 0; i < 60 && answered < 2; i++) {
             if (PartyUntil("乞丐:", "回报") == "乞丐:") {
@@ -145,7 +145,7 @@ public class PartyTests : PlayerTest {
 
     [Fact]
     public void GuestsCanBeAddedAsFriendsOrTurnedAway() {
-        StartGame();
+        StartGame(slot => slot.shengWang = 1000);
         PartyUntil("性别:女");
         Play("click n149");
         Assert.Equal("已添加“我”好友列表里！", Text("n186"));
@@ -167,7 +167,7 @@ public class PartyTests : PlayerTest {
 
     [Fact]
     public void ADeclinedPitchIsPutBackOnce() {
-        StartGame();
+        StartGame(slot => slot.shengWang = 1000);
         PartyUntil("需要投资");
         公司属性 declined = (公司属性)Get("n151").data;
         Play("click n151");
@@ -177,7 +177,7 @@ public class PartyTests : PlayerTest {
 
     [Fact]
     public void PitchesCanBeInvestedInDeclinedOrRefused() {
-        StartGame();
+        StartGame(slot => slot.shengWang = 1000);
         PartyUntil("需要投资");
         string founder = Text("n146");
         Play("click n149");
