@@ -585,7 +585,6 @@ public class GameMain : MonoBehaviour
     /// </summary>
     void 买入资产复用代码(GComponent gcom) {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];//读取存档数据
-        int keYongZiJiN = sj.keYongZiJin;
         string[] str = gcom.GetChild("n1").text.Split('\n');
         int jiaGe = 0;
         switch (str[0]) {
@@ -614,7 +613,7 @@ public class GameMain : MonoBehaviour
                 jiaGe = 4000000;
                 break;
         }
-        if (keYongZiJiN < jiaGe) {
+        if (sj.keYongZiJin < jiaGe) {
             提示框("对不起，您得可用金币不足!");
             return;
         }
@@ -940,7 +939,6 @@ public class GameMain : MonoBehaviour
             sj.zongZiJin = zongZiJin;
             sj.keYongZiJin = keYongZiJin;
        
-            int shengWang = (int)decimal.Parse(Regex.Replace(mainUI.GetChild("n99").text, @"[^\d,\d]", ""));
             int shengWang2= (int)decimal.Parse(Regex.Replace(gobj.parent.GetChild("n6").text, @"[^\d,\d]", ""));
             sj.shengWang = sj.shengWang + shengWang2;
             保存数据代码._instance.保存数据();
@@ -2004,7 +2002,7 @@ public class GameMain : MonoBehaviour
 
     decimal ChangeDataToD(string strData) {
 
-        return System.Convert.ToDecimal(decimal.Parse((string)strData, System.Globalization.NumberStyles.Float));
+        return decimal.Parse(strData, System.Globalization.NumberStyles.Float);
     }
     void 碰瓷者滚蛋事件() {
         Time.timeScale = 0;
@@ -2149,7 +2147,7 @@ public class GameMain : MonoBehaviour
                     // random float from 1 up to twice that gift, truncated to int. A gift of 500
                     // returns something in 1..999. Each road event of this kind uses up one
                     // record, whether or not it pays back.
-                    int sr = (int)UnityEngine.Random.Range(1.0f, (float)(this.给过乞丐多少钱[0]) * 2);
+                    int sr = (int)UnityEngine.Random.Range(1.0f, this.给过乞丐多少钱[0] * 2);
                     this.给过乞丐多少钱.RemoveAt(0);
                     mainUI.GetChild("n146").visible = false;
                     mainUI.GetChild("n147").text = "        乞丐回报了您" + sr.ToString("C") + "金钱，是否接受？";
