@@ -939,8 +939,8 @@ public class GameMain : MonoBehaviour
             sj.zongZiJin = zongZiJin;
             sj.keYongZiJin = keYongZiJin;
        
-            int shengWang2= (int)decimal.Parse(Regex.Replace(gobj.parent.GetChild("n6").text, @"[^\d,\d]", ""));
-            sj.shengWang = sj.shengWang + shengWang2;
+            int shengWang = (int)decimal.Parse(Regex.Replace(gobj.parent.GetChild("n6").text, @"[^\d,\d]", ""));
+            sj.shengWang = sj.shengWang + shengWang;
             保存数据代码._instance.保存数据();
             载入顶部文字数据();
             mainUI.GetChild("n116").asList.RemoveChild(gobj.parent);
@@ -1012,30 +1012,30 @@ public class GameMain : MonoBehaviour
     /// </summary>
     int 获得房子声望() {
         Shuju sj = 保存数据代码._instance.save.cunDang[保存数据代码._instance.save.cunDangNum];
-        int shengWang1=0;
+        int shengWang=0;
         if (sj.fang == "天桥底下") {
-            shengWang1 = -1;
+            shengWang = -1;
             sj.shengWang -= 1;
             
         } else if (sj.fang == "民宅房") {
-            shengWang1 = shengWang1 + 2;
+            shengWang = shengWang + 2;
             sj.shengWang += 2;
             
         } else if (sj.fang == "学区房") {
-            shengWang1 = shengWang1 + 3;
+            shengWang = shengWang + 3;
             sj.shengWang += 3;
 
         } else if (sj.fang == "复式房") {
-            shengWang1 = shengWang1 + 4;
+            shengWang = shengWang + 4;
             sj.shengWang += 4;
 
         } else if (sj.fang == "大别墅") {
-            shengWang1 = shengWang1 + 5;
+            shengWang = shengWang + 5;
             sj.shengWang += 5;
         }
         载入顶部文字数据();
         保存数据代码._instance.保存数据();
-        return shengWang1;
+        return shengWang;
     }
     /// <summary>
     /// The best car owned wins. The limited sports car beats BBA, and with neither the player rides
@@ -1357,9 +1357,9 @@ public class GameMain : MonoBehaviour
             return null;
         } else {
             int sui = UnityEngine.Random.Range(0, 投资.朋友酒会.Count);
-            var tmp1 = 投资.朋友酒会[sui];
+            var gongSi = 投资.朋友酒会[sui];
             投资.朋友酒会.RemoveAt(sui);
-            return tmp1;
+            return gongSi;
         }
     }
     /// <summary>
@@ -1371,9 +1371,9 @@ public class GameMain : MonoBehaviour
             return null;
         } else {
             int sui = UnityEngine.Random.Range(0, 投资.商务酒会.Count);
-            var tmp1 = 投资.商务酒会[sui];
+            var gongSi = 投资.商务酒会[sui];
             投资.商务酒会.RemoveAt(sui);
-            return tmp1;
+            return gongSi;
         }
     }
     公司属性 获得游艇酒会公司() {
@@ -1381,9 +1381,9 @@ public class GameMain : MonoBehaviour
             return null;
         } else {
             int sui = UnityEngine.Random.Range(0, 投资.游艇酒会.Count);
-            var tmp1 = 投资.游艇酒会[sui];
+            var gongSi = 投资.游艇酒会[sui];
             投资.游艇酒会.RemoveAt(sui);
-            return tmp1;
+            return gongSi;
         }
     }
     void 已添加好友列表() {
